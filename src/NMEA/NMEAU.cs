@@ -50,31 +50,31 @@ namespace NaviViewer.NMEA
         /// </summary>
         /// <param name="system_id"></param>
         /// <returns></returns>
-        public static System.Drawing.Color GetColor(SYSTEM_ID system_id)
+        public static Color GetColor(SYSTEM_ID system_id)
         {
             // Systems with no rule below keep white, the same colour as GPS.
-            System.Drawing.Color t = Color.White;
+            Color color = Color.White;
             if (system_id == SYSTEM_ID.GPS)
             {
-                t = Color.White;
+                color = Color.White;
             }
             else if (system_id == SYSTEM_ID.GLONASS)
             {
-                t = Color.Silver;
+                color = Color.Silver;
             }
             if (system_id == SYSTEM_ID.Galileo)
             {
-                t = Color.Cyan;
+                color = Color.Cyan;
             }
             if (system_id == SYSTEM_ID.Beidou)
             {
-                t = Color.Orange;
+                color = Color.Orange;
             }
             if (system_id == SYSTEM_ID.NavIC)
             {
-                t = Color.Brown;
+                color = Color.Brown;
             }
-            return t;
+            return color;
         }
         /// <summary>
         /// Only the first two characters are checked, and any unknown prefix, including "GN", falls
