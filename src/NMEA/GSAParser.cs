@@ -83,10 +83,10 @@ namespace NaviViewer.NMEA
                 // prefix; the number is cast without a range check.
                 if (cmd.Equals("GNGSA") && a.Length > 17)
                 {
-                    int t = 0;
-                    if (int.TryParse(a[17], out t))
+                    int system_number = 0;
+                    if (int.TryParse(a[17], out system_number))
                     {
-                        system_id = (SYSTEM_ID)t;
+                        system_id = (SYSTEM_ID)system_number;
                     }
                 }
 
@@ -124,8 +124,7 @@ namespace NaviViewer.NMEA
                         int id = -1;
                         if (int.TryParse(a[i], out id) && id != -1)
                         {
-                            var S = new GSAKey(id, system_id);
-                            this.SatsInSolution[S] = id;
+                            this.SatsInSolution[new GSAKey(id, system_id)] = id;
                         }
                     }
 
