@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 namespace NaviViewer.NMEA
 {
-    /// <summary>
-    /// gsaパーサー
-    /// </summary>
     public struct GSAKey
     {
         /// <summary>
@@ -20,6 +17,9 @@ namespace NaviViewer.NMEA
             this.system_id = system_id;
         }
     }
+    /// <summary>
+    /// gsaパーサー
+    /// </summary>
     public class GSA
     {
         public EventHandler OnCompletion;

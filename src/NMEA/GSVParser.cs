@@ -4,10 +4,6 @@ using System.Linq;
 
 namespace NaviViewer.NMEA
 {
-    /// <summary>
-    /// gsvパーサー
-    /// </summary>
-
     public struct GSVKEY
     {
         /// <summary>
@@ -32,6 +28,9 @@ namespace NaviViewer.NMEA
         public int Elevation;
     }
 
+    /// <summary>
+    /// gsvパーサー
+    /// </summary>
     public class GSV
     {
         public EventHandler OnCompletion;
